@@ -543,11 +543,11 @@ namespace versat_p3d_2010
 			if(drawop1==1)
 			{	txtno=txtno+1;if(txtno>500) return;
 				str1="TYPE TEXT HERE";
+				txtxy[txtno,1]=x;txtxy[txtno,2]=y; txtxy[txtno,3]= fontsize_txt;
 				frmTextInp dlg1 = new frmTextInp(str1);
 				if(dlg1.ShowDialog(this)==DialogResult.OK)
 				{	txt[txtno]=dlg1.txtin;	}
 				g.DrawString (txt[txtno],fonttxt,solidBrushtxt,rectangle1);
-				txtxy[txtno,1]=x;txtxy[txtno,2]=y; txtxy[txtno,3]= fontsize_txt;
 			}
 		}			
 		
@@ -1521,7 +1521,7 @@ namespace versat_p3d_2010
 					pmass[8],pmass[9]);}
 				fw6.WriteLine("{0}",iopeq);
 				fw6.WriteLine("{0},{1},{2}",nc,nrvsub,theta1);
-				i1=(nnpout-1)/10+1;
+				i1=(nnpout-1)/10+1;if(nnpout==0){i1=0;}
 				fw6.WriteLine("{0},{1}",nnpout,i1);
 				for(int j=1; j<=nnpout;j+=10)
 				{	fw6.WriteLine("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9}",npout[j],

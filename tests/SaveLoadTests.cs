@@ -1,0 +1,105 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using versat_p3d_2010;
+using Xunit;
+
+namespace versat_p3d.Tests
+{
+	/// <summary>Jobs 8, 9 and 10: the licence check on saving, loading a saved file, and its listings.</summary>
+	public class SaveLoadTests
+	{
+		[Fact]
+		public void SaveDataIsRefusedWithAnyCodeAndOpensNoSaveDialog()
+		{
+			Ui.Run(() =>
+			{
+				var main = Ui.Main();
+				foreach (string code in new[] { "12345", "" })
+				{
+					var seen = new List<string>();
+					bool saveDialog = false;
+					Ui.When<frmSave_p3d>(d =>
+					{
+						Ui.Message("OK", seen);
+						Ui.Type(d, "textCode", code);
+						Ui.Click(d, "buttonOK");
+					});
+					Ui.When(Ui.CommonDialog, f => { saveDialog = true; f.Close(); });
+					Ui.Click(main, "menuSaveData");
+					Assert.False(Ui.Get<bool>(main, "authorization"));
+					Assert.False(saveDialog);
+					Assert.Contains("not authorized", seen[0]);
+				}
+			});
+		}
+
+		/// <summary>A saved model with two piles and an edited pile material, loaded into a new window.</summary>
+		static void SaveAndLoad(System.Action<versat_p3d_2010.versat_p3d, versat_p3d_2010.versat_p3d> check, System.Action<frmPiles> piles = null)
+		{
+			Ui.Run(() =>
+			{
+				string path = Model.TempFile(".p3d");
+				var saved = Ui.Main();
+				Model.StandardGrid(saved);
+				Model.Piles(saved, new[] { 188, 213 }, new[] { 5.5, 10.0 });
+				Ui.Get<double[,]>(saved, "emat")[1, 1] = 250000;
+				Model.Save(saved, path);
+				var loaded = Ui.Main();
+				Model.Load(loaded, path, piles);
+				check(saved, loaded);
+				File.Delete(path);
+			});
+		}
+
+		[Fact]
+		public void LoadDataBringsTheSavedModelBack()
+		{
+			var rows = new List<string>();
+			SaveAndLoad((saved, loaded) =>
+			{
+				foreach (string name in new[] { "nx0", "ny0", "nz0", "nopile", "nmat", "index_piletype", "node3d", "ne3d" })
+					Assert.Equal(Ui.Get<int>(saved, name), Ui.Get<int>(loaded, name));
+				// The loaded node types give the equations, band width and model size.
+				Assert.True(Ui.Get<int>(loaded, "nnet") > 0);
+				Assert.Equal(Ui.Get<int>(loaded, "lband") * Ui.Get<int>(loaded, "nnet"), Ui.Get<int>(loaded, "aksize"));
+				for (int i = 1; i <= 5; i++)
+					Assert.Equal(Ui.Get<double[]>(saved, "gridz")[i], Ui.Get<double[]>(loaded, "gridz")[i], 9);
+				Assert.Equal(25.0, Ui.Get<double[]>(loaded, "gridy")[13], 9);
+				for (int n = 1; n <= 2; n++)
+					for (int c = 0; c <= 3; c++)
+						Assert.Equal(Ui.Get<double[,]>(saved, "p_mxyz")[n, c], Ui.Get<double[,]>(loaded, "p_mxyz")[n, c], 9);
+				Assert.Equal(250000.0, Ui.Get<double[,]>(loaded, "emat")[1, 1], 9);
+				Assert.Equal(0.48, Ui.Get<double[,]>(loaded, "emat")[2, 7], 9);
+				Assert.Equal(3, Ui.Get<int[]>(loaded, "mgroup")[2]);
+			}, p =>
+			{
+				foreach (System.Data.DataRow row in p.table.Rows)
+					if ((string)row[3] == "Y") rows.Add(row[0] + ":" + row[4] + ":" + row[5]);
+			});
+			Assert.Equal(new[] { "188:6:1", "213:10:1" }, rows);
+		}
+
+		[Fact]
+		public void View3DDataListsTheNodesAndElementsOfTheLoadedFile()
+		{
+			SaveAndLoad((saved, loaded) =>
+			{
+				int nodes = 0, elements = 0;
+				string pileNode = null;
+				Ui.When<frm3Ddata>(d =>
+				{
+					nodes = d.table.Rows.Count;
+					elements = d.table3.Rows.Count;
+					pileNode = (string)d.table.Rows[Ui.Get<int>(loaded, "node0") - 1][1];
+					Ui.Click(d, "cmdOK");
+				});
+				var bar = (ToolBar)Ui.Get(loaded, "toolBar1");
+				Ui.Call(loaded, "toolBar1_ButtonClick", bar, new ToolBarButtonClickEventArgs(bar.Buttons[0]));
+				Assert.Equal(Ui.Get<int>(loaded, "node3d"), nodes);
+				Assert.Equal(Ui.Get<int>(loaded, "ne3d"), elements);
+				Assert.Equal("PileNode", pileNode);
+			});
+		}
+	}
+}
