@@ -30,8 +30,6 @@ namespace versat_p3d.Tests
 				catch (Exception e) { failure = failure ?? e; }
 				finally
 				{
-					// Closing a main window asks first.
-					Message("Yes");
 					foreach (Form f in new List<Form>(OpenForms())) f.Dispose();
 				}
 			});
