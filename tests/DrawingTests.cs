@@ -97,12 +97,6 @@ namespace versat_p3d.Tests
 			Ui.Call(main, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 300, 150, 0));
 		}
 
-		static void SaveSetting(versat_p3d_2010.versat_p3d main, string path)
-		{
-			((SaveFileDialog)Ui.Get(main, "saveFileSetting")).FileName = path;
-			Ui.Call(main, "saveFileSetting_FileOk", null, new System.ComponentModel.CancelEventArgs());
-		}
-
 		[Fact]
 		public void DrawTextKeepsTheTypedLabelAtTheClick()
 		{
@@ -117,7 +111,7 @@ namespace versat_p3d.Tests
 				Assert.Equal(x, Ui.Get<double[,]>(main, "txtxy")[1, 1], 9);
 				Assert.Equal(y, Ui.Get<double[,]>(main, "txtxy")[1, 2], 9);
 				string path = Model.TempFile(".log");
-				SaveSetting(main, path);
+				Ui.FileOk(main, "saveFileSetting", path);
 				Assert.EndsWith(",12,Pile A, head", File.ReadAllLines(path)[3]);
 				File.Delete(path);
 			});
@@ -134,12 +128,11 @@ namespace versat_p3d.Tests
 				Ui.Set(first, "fontsize_txt", 14);
 				DrawText(first, "label");
 				string path = Model.TempFile(".log");
-				SaveSetting(first, path);
+				Ui.FileOk(first, "saveFileSetting", path);
 
 				var second = Ui.Main();
 				Assert.Equal(-250.0, Ui.Get<double>(second, "win_xmin"), 9);
-				((OpenFileDialog)Ui.Get(second, "openFileSetting")).FileName = path;
-				Ui.Call(second, "openFileSetting_FileOk", null, new System.ComponentModel.CancelEventArgs());
+				Ui.FileOk(second, "openFileSetting", path);
 				Assert.Equal(-100.0, Ui.Get<double>(second, "win_xmin"), 9);
 				Assert.Equal(80.0, Ui.Get<double>(second, "win_ymax"), 9);
 				Assert.Equal(14, Ui.Get<int>(second, "fontsize_txt"));
@@ -164,9 +157,8 @@ namespace versat_p3d.Tests
 				Assert.Contains("*.Bmp", dialog.Filter);
 				foreach (var type in new[] { ImageFormat.Bmp, ImageFormat.Jpeg })
 				{
-					dialog.FileName = Model.TempFile("." + (type == ImageFormat.Bmp ? "Bmp" : "Jpeg"));
 					Ui.Message("Yes");
-					Ui.Call(main, "saveFileDraw_FileOk", null, new System.ComponentModel.CancelEventArgs());
+					Ui.FileOk(main, "saveFileDraw", Model.TempFile("." + (type == ImageFormat.Bmp ? "Bmp" : "Jpeg")));
 					using (var image = new Bitmap(dialog.FileName))
 					{
 						Assert.Equal(type, image.RawFormat);

@@ -61,8 +61,7 @@ namespace versat_p3d.Tests
 		/// <summary>Saves as the user does once authorized: the save dialog's FileOk with its file name.</summary>
 		public static void Save(versat_p3d_2010.versat_p3d main, string path)
 		{
-			((SaveFileDialog)Ui.Get(main, "saveFileP3d")).FileName = path;
-			Ui.Call(main, "saveFileP3d_FileOk", null, new System.ComponentModel.CancelEventArgs());
+			Ui.FileOk(main, "saveFileP3d", path);
 		}
 
 		/// <summary>LOAD DATA's FileOk; the pile dialog that it opens is shown to check, then accepted.</summary>
@@ -73,8 +72,7 @@ namespace versat_p3d.Tests
 				if (check != null) check(p);
 				Ui.Click(p, "buttonOK");
 			});
-			((OpenFileDialog)Ui.Get(main, "openFileP3d")).FileName = path;
-			Ui.Call(main, "openFileP3d_FileOk", null, new System.ComponentModel.CancelEventArgs());
+			Ui.FileOk(main, "openFileP3d", path);
 		}
 
 		public static string TempFile(string extension)

@@ -126,6 +126,13 @@ namespace versat_p3d.Tests
 			Field(o, name).SetValue(o, value);
 		}
 
+		/// <summary>A file dialog of the window answered with the path: its FileOk handler runs on it.</summary>
+		public static void FileOk(object o, string dialog, string path)
+		{
+			((FileDialog)Get(o, dialog)).FileName = path;
+			Call(o, dialog + "_FileOk", null, new System.ComponentModel.CancelEventArgs());
+		}
+
 		public static object Call(object o, string name, params object[] args)
 		{
 			return o.GetType().GetMethod(name, All).Invoke(o, args);
