@@ -596,6 +596,7 @@ namespace versat_p3d_2010
 				{	authorization= dlg.authorization; }
 			}
 			catch{}
+			dlg.Dispose();
 			if(!authorization) return;
 			saveFileP3d.ShowDialog();	
 		}

@@ -19,8 +19,10 @@ namespace versat_p3d.Tests
 				{
 					var seen = new List<string>();
 					bool saveDialog = false;
+					frmSave_p3d shown = null;
 					Ui.When<frmSave_p3d>(d =>
 					{
+						shown = d;
 						Ui.Message("OK", seen);
 						Ui.Type(d, "textCode", code);
 						Ui.Click(d, "buttonOK");
@@ -30,6 +32,8 @@ namespace versat_p3d.Tests
 					Assert.False(Ui.Get<bool>(main, "authorization"));
 					Assert.False(saveDialog);
 					Assert.Contains("not authorized", seen[0]);
+					// Disposed once closed, so Mono does not finalize it and its message box at shutdown.
+					Assert.True(shown.IsDisposed);
 				}
 			});
 		}
