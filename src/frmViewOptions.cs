@@ -318,6 +318,7 @@ namespace versat_p3d_2010
             catch
             {
                 MessageBox.Show("Input number error!");
+                return;
             }
             // Flags are only ever raised to 1 here. An unchecked box leaves its field at the value
             // it already held.

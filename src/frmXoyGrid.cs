@@ -74,6 +74,7 @@ namespace versat_p3d_2010
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+			this.laymat = (int[])laymat.Clone();
 			txtPileD.Text = pileda.ToString();
 			textZsoil.Text = zsoil.ToString();
 			radioUser.Checked = true;
@@ -470,9 +471,17 @@ namespace versat_p3d_2010
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
 			// Parse throws on empty or non-numeric text, which happens before DialogResult is set,
-			// so the dialog stays open.
-			pileda = double.Parse(txtPileD.Text);
-			zsoil = double.Parse(textZsoil.Text);
+			// so the dialog warns and stays open.
+			try
+			{
+				pileda = double.Parse(txtPileD.Text);
+				zsoil = double.Parse(textZsoil.Text);
+			}
+			catch
+			{
+				System.Windows.Forms.MessageBox.Show("Input number Error","VERSAT-P3D WARNING");
+				return;
+			}
 			this.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.Close();
 		}
@@ -489,35 +498,41 @@ namespace versat_p3d_2010
 		/// </summary>
 		private void cmdUpdate_Click(object sender, System.EventArgs e)
 		{
-			// The first node is pinned to zero, so any edit to the first row's spacing is ignored.
-			gridx[1] = 0;
-			gridy[1] = 0;
-			gridz[1] = 0;
-			// Math.Max keeps at least one node when a table is empty.
-			nx0 = Math.Max(tablex.Rows.Count,1);
-			for(int j=2;j<=nx0;j=j+1)
+			try
 			{
-				// Table row j-1 holds node j. Column 1 is the spacing. For example, spacings 4.5
-				// and 3 give coordinates 0, 4.5 and 7.5. A blank cell is DBNull, so the cast
-				// throws.
-				gridx[j] = gridx[j-1]+(double)(tablex.Rows[j-1][1]);
+				// The first node is pinned to zero, so any edit to the first row's spacing is ignored.
+				gridx[1] = 0;
+				gridy[1] = 0;
+				gridz[1] = 0;
+				// Math.Max keeps at least one node when a table is empty.
+				nx0 = Math.Max(tablex.Rows.Count,1);
+				for(int j=2;j<=nx0;j=j+1)
+				{
+					// Table row j-1 holds node j. Column 1 is the spacing. For example, spacings 4.5
+					// and 3 give coordinates 0, 4.5 and 7.5. A blank cell is DBNull, so the cast
+					// throws and the catch below warns.
+					gridx[j] = gridx[j-1]+(double)(tablex.Rows[j-1][1]);
+				}
+				ny0 = Math.Max(tabley.Rows.Count,1);
+				for(int j=2;j<=ny0;j=j+1)
+				{
+					gridy[j] = gridy[j-1]+(double)(tabley.Rows[j-1][1]);
+				}
+				binding(nx0,ny0,gridx,gridy);
+				nz0 = Math.Max(tablez.Rows.Count,1);
+				for(int j=2;j<=nz0;j=j+1)
+				{
+					gridz[j] = gridz[j-1]+(double)(tablez.Rows[j-1][1]);
+					// Column 3 is SoilUnit. Only rows from the second onward are copied back into
+					// laymat.
+					laymat[j] = (int)(tablez.Rows[j-1][3]);
+				}
+				bindingz(nz0,gridz,laymat);
 			}
-			ny0 = Math.Max(tabley.Rows.Count,1);
-			for(int j=2;j<=ny0;j=j+1)
+			catch
 			{
-				gridy[j] = gridy[j-1]+(double)(tabley.Rows[j-1][1]);
+				System.Windows.Forms.MessageBox.Show("ERROR IN Grid INFORMATION","VERSAT-P3D WARNING");
 			}
-			binding(nx0,ny0,gridx,gridy);
-			nz0 = Math.Max(tablez.Rows.Count,1);
-			for(int j=2;j<=nz0;j=j+1)
-			{
-				gridz[j] = gridz[j-1]+(double)(tablez.Rows[j-1][1]);
-				// Column 3 is SoilUnit. Only rows from the second onward are copied back into
-				// laymat.
-				laymat[j] = (int)(tablez.Rows[j-1][3]);
-			}
-			bindingz(nz0,gridz,laymat);
-
 		}
 
 		/// <summary>
@@ -527,7 +542,8 @@ namespace versat_p3d_2010
 		private void radioStandard_Click(object sender, System.EventArgs e)
 		{
 			nx0 = 9; ny0 = 25;
-			pileda = double.Parse(txtPileD.Text);
+			try { pileda = double.Parse(txtPileD.Text); }
+			catch { System.Windows.Forms.MessageBox.Show("Input number Error","VERSAT-P3D WARNING"); return; }
 					gridx[1] = 0;
 			// The X spacings run 9, 6, 5, 4, 3, 2, 1.5, 1.5 diameters, 32 diameters in all. With a
 			// diameter of 0.5 the X span is 16.
@@ -579,7 +595,8 @@ namespace versat_p3d_2010
 			// Uniform 2-diameter spacing gives an X span of 18 diameters over 10 nodes and a Y
 			// span of 36 diameters over 19 nodes.
 			nx0 = 10; ny0 = 19;
-			pileda = double.Parse(txtPileD.Text);
+			try { pileda = double.Parse(txtPileD.Text); }
+			catch { System.Windows.Forms.MessageBox.Show("Input number Error","VERSAT-P3D WARNING"); return; }
 			gridx[1] = 0;
 			gridy[1] = 0;
 			for(int j=2;j<=10;j=j+1)

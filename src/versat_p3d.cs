@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.IO;
+using System.Globalization;
 
 namespace versat_p3d_2010
 {
@@ -541,7 +542,7 @@ namespace versat_p3d_2010
 			// Text mode. Labels are stored in model coordinates so they follow the scale, and the
 			// count is capped at 500.
 			if(drawop1==1)
-			{	txtno=txtno+1;if(txtno>500) return;
+			{	txtno=txtno+1;if(txtno>500) {txtno=500; return;}
 				str1="TYPE TEXT HERE";
 				txtxy[txtno,1]=x;txtxy[txtno,2]=y; txtxy[txtno,3]= fontsize_txt;
 				frmTextInp dlg1 = new frmTextInp(str1);
@@ -610,7 +611,7 @@ namespace versat_p3d_2010
 
 		private void menuPrintDrawin_Click(object sender, System.EventArgs e)
 		{
-			printerGraph.ShowDialog();
+			if(printerGraph.ShowDialog()!=DialogResult.OK) return;
 			// The handler is already attached in InitializeComponent, so each call here adds one
 			// more, and each page is then drawn once per attachment.
 			printGraph.PrintPage += new System.Drawing.Printing.PrintPageEventHandler (this.printGraph_PrintPage);
@@ -643,7 +644,6 @@ namespace versat_p3d_2010
 			{	if(dlg3.index_piletype != index_piletype) 
 				{	index_piletype=dlg3.index_piletype;	}
 				else{	return;	}
-				nopile=0;
 				//set defaut values in index_pile ... etc.
 				for(int k=1; k<maxdx; k++)  { igridx[k]=0; }
 				for(int k=1; k<maxdy; k++)  { igridy[k]=0; }
@@ -651,6 +651,7 @@ namespace versat_p3d_2010
 				for(int k=1; k<maxdp; k++)  { ielemp[k]=0; }
 				for(int k=1; k<=nopile; k++)
 				{	for(int j=0; j<=3; j++)	{	p_mxyz[k,j]=0;}	}
+				nopile=0;
 			}
 		}
 
@@ -704,6 +705,9 @@ namespace versat_p3d_2010
 				if(dlg.ShowDialog(this)==DialogResult.OK)
 				{
 					nopile=0;
+					// Type 1 sets the grid line flags from the piles marked below, so a removed pile leaves none.
+					if( index_piletype ==1){	for(int k=1; k<maxdx; k++)  { igridx[k]=0; }
+						for(int k=1; k<maxdy; k++)  { igridy[k]=0; }	}
 					for(int j=1; j<=nx0; j++)	{
 					  for(int k=1; k<=ny0; k++)		{
 						int ij=(j-1)*ny0+k;  igridp[ij]= 0;
@@ -1126,6 +1130,11 @@ namespace versat_p3d_2010
 			// returns null.
 			FileStream fs = new FileStream (title,FileMode.OpenOrCreate);
 			StreamReader sr1 = new StreamReader (fs);
+			// The file keeps '.' decimals whatever the regional settings, as saveFileP3d_FileOk writes it.
+			CultureInfo culture=System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture=CultureInfo.InvariantCulture;
+			// A malformed number or a missing line ends the reading with a warning, and the file is closed.
+			try	{
 			title=sr1.ReadLine();  // ome, 1th
 			string lineh=sr1.ReadLine();  //imode and kimp	ome,2th
 			string [] tmp1;
@@ -1342,9 +1351,11 @@ namespace versat_p3d_2010
 				ielemp[iy+8]=int.Parse(tmp1[8]);ielemp[iy+9]=int.Parse(tmp1[9]);
 			}
 			// This opens the pile dialog on the loaded tables. Confirming it rebuilds p_mxyz and
-			// the grid flags before pilearr runs.
+			// the grid flags before pilearr runs. The dialog takes numbers in the user's regional settings.
+			System.Threading.Thread.CurrentThread.CurrentCulture=culture;
 			if(index_piletype ==1 || index_piletype==3) {callPiles1();}
 			if(index_piletype ==2) {callPiles2();}
+			System.Threading.Thread.CurrentThread.CurrentCulture=CultureInfo.InvariantCulture;
 			if(imode==2)	{
 				nlod=int.Parse(sr1.ReadLine());		//ome 52
 				nmass= int.Parse(sr1.ReadLine());	//ome 53
@@ -1393,6 +1404,9 @@ namespace versat_p3d_2010
 				menuShaking.Enabled = true;
 			}//if(imode==2)
 			pilearr();	//set igrid.., nodtype	
+			}
+			catch{ MessageBox.Show("Invalid value input, or function not supported!");}
+			System.Threading.Thread.CurrentThread.CurrentCulture=culture;
 			sr1.Close();	}
 
 		/// <summary>
@@ -1404,6 +1418,9 @@ namespace versat_p3d_2010
 			string fname=saveFileP3d.FileName;
 			FileStream fs = new FileStream (fname,FileMode.Create,FileAccess.Write);
 			StreamWriter fw6 = new StreamWriter (fs);
+			// Numbers are written with '.' decimals whatever the regional settings, since ',' separates them.
+			CultureInfo culture=System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture=CultureInfo.InvariantCulture;
 			pilearr();	//set ------------ node3d, ne3d
 			int i1,ii;
 			fw6.WriteLine("{0}",title);
@@ -1506,7 +1523,7 @@ namespace versat_p3d_2010
 
 			// One flag is stored for each plan cell between grid lines, (nx0-1)*(ny0-1) in all.
 			// Layout type 2 places its piles at cell centres.
-			i1=((nx0-1)*(ny0-1)-1)/10+1;
+			i1=((nx0-1)*(ny0-1)-1)/10+1;if((nx0-1)*(ny0-1)==0){i1=0;}
 			fw6.WriteLine("{0}", i1);
 			for (int ip=1; ip<=((nx0-1)*(ny0-1)); ip+=10)
 			{	fw6.WriteLine("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9}",ielemp[ip],ielemp[ip+1],
@@ -1547,6 +1564,7 @@ namespace versat_p3d_2010
 				}
 			}//if imode==2
 			fw6.Close();
+			System.Threading.Thread.CurrentThread.CurrentCulture=culture;
 		}
 
 		private void saveFileDraw_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
@@ -1596,6 +1614,8 @@ namespace versat_p3d_2010
 			string strx=saveFileSetting.FileName;
 			FileStream fs = new FileStream (strx,FileMode.Create,FileAccess.Write);
 			StreamWriter fw3 = new StreamWriter (fs);
+			CultureInfo culture=System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture=CultureInfo.InvariantCulture;
 			fw3.WriteLine("{0},{1},{2},{3},{4}", "scale of the model",win_xmin,win_xmax,
 				win_ymin,win_ymax);
 			fw3.WriteLine("{0},{1},{2}", "size of text;number",fontsize_txt,
@@ -1606,6 +1626,7 @@ namespace versat_p3d_2010
 			for(int i=1; i <= txtno; i++)
 			{	fw3.WriteLine("{0},{1},{2},{3}", txtxy[i,1],txtxy[i,2],txtxy[i,3],txt[i]);}
 			fw3.Close();	
+			System.Threading.Thread.CurrentThread.CurrentCulture=culture;
 		}
 
 		private void openFileSetting_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
@@ -1615,6 +1636,8 @@ namespace versat_p3d_2010
 			strx =openFileSetting.FileName;
 			FileStream fs2 = new FileStream (strx,FileMode.OpenOrCreate,FileAccess.Read);
 			StreamReader fr2 = new StreamReader (fs2);
+			CultureInfo culture=System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture=CultureInfo.InvariantCulture;
 			try  {
 				linehh=fr2.ReadLine();
 				string [] tmp3;
@@ -1637,7 +1660,8 @@ namespace versat_p3d_2010
 				}
 				show_graphics();
 				fr2.Close();	}
-			catch{}
+			catch{ fr2.Close(); MessageBox.Show("Invalid value input, or function not supported!");}
+			System.Threading.Thread.CurrentThread.CurrentCulture=culture;
 		}
 		private void show_graphics()
 		{this.Refresh();}
@@ -1652,7 +1676,7 @@ namespace versat_p3d_2010
 			else
 			{	colorb = Color.Black; colorf= Color.Red;colortxt= Color.Red;}
 			this.BackColor = colorb;this.ForeColor = colorf;
-			Graphics gw1 = this.CreateGraphics();
+			Graphics gw1 = e.Graphics;
 			this.draw_graphics(gw1);
 		}
 

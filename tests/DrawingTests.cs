@@ -74,6 +74,10 @@ namespace versat_p3d.Tests
 				Ui.When<frmViewOptions>(d =>
 				{
 					((CheckBox)Ui.Get(d, "checkXoy")).Checked = true;
+					Ui.Type(d, "textRotAngle", "");
+					Ui.Message("OK");
+					Ui.Click(d, "buttonOK");
+					Assert.Equal(DialogResult.None, d.DialogResult);
 					Ui.Type(d, "textRotAngle", "30");
 					Ui.Click(d, "buttonOK");
 				});
@@ -122,6 +126,8 @@ namespace versat_p3d.Tests
 		{
 			Ui.Run(() =>
 			{
+				// The .log file keeps '.' decimals where the regional settings write ','.
+				Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
 				var first = Ui.Main();
 				Ui.When<frmScale>(d => { Ui.Type(d, "txtwinx1", "-100"); Ui.Type(d, "txtwiny2", "80"); Ui.Click(d, "buttonOK"); });
 				Ui.Click(first, "menuSetScale");
@@ -140,6 +146,7 @@ namespace versat_p3d.Tests
 				Assert.Equal(1, Ui.Get<int>(second, "txtno"));
 				Assert.Equal("label", Ui.Get<string[]>(second, "txt")[1]);
 				Assert.Equal(14.0, Ui.Get<double[,]>(second, "txtxy")[1, 3], 9);
+				Assert.Equal(Ui.Get<double[,]>(first, "txtxy")[1, 1], Ui.Get<double[,]>(second, "txtxy")[1, 1], 9);
 				File.Delete(path);
 			});
 		}
@@ -177,6 +184,13 @@ namespace versat_p3d.Tests
 			int before = Directory.Exists(folder) ? Directory.GetFiles(folder).Length : 0;
 			Ui.Run(() =>
 			{
+				var cancelled = Ui.Main();
+				int pages = 0;
+				((System.Drawing.Printing.PrintDocument)Ui.Get(cancelled, "printGraph")).PrintPage += (s, e) => pages++;
+				Ui.When(Ui.CommonDialog, f => Ui.Press(f, "Cancel"));
+				Ui.Click(cancelled, "menuPrintDrawin");
+				Assert.Equal(0, pages);
+
 				var main = Ui.Main();
 				Model.StandardGrid(main);
 				Ui.When(Ui.CommonDialog, f => Ui.Press(f, "OK"));

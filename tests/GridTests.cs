@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using versat_p3d_2010;
 using Xunit;
@@ -39,6 +41,46 @@ namespace versat_p3d.Tests
 				Assert.Equal(19, Ui.Get<int>(main, "ny0"));
 				Assert.Equal(1, Ui.Get<int[]>(main, "igridp")[9 * 19 + 10]);
 				Assert.Equal(11 * 20 * 5, Ui.Get<int>(main, "node3d"));
+			});
+		}
+
+		[Fact]
+		public void BadGridInputWarnsAndKeepsTheDialogOpen()
+		{
+			Ui.Run(() =>
+			{
+				var main = Ui.Main();
+				Ui.Get<int[]>(main, "laymat")[1] = 2;  // as a loaded file may leave it
+				var seen = new List<string>();
+				object firstUnit = null;
+				Ui.When<frmXoyGrid>(g =>
+				{
+					Ui.Click(g, "cmdUpdate");
+					firstUnit = g.tablez.Rows[0][3];
+
+					Ui.Type(g, "txtPileD", "x");
+					Ui.Message("OK", seen);
+					Ui.Click(g, "radioStandard");
+					Ui.Type(g, "txtPileD", "0.5");
+
+					g.tablez.Rows.Add(2, DBNull.Value, 0.0, 2);
+					Ui.Message("OK", seen);
+					Ui.Click(g, "cmdUpdate");
+					g.tablez.Rows[1][1] = 4.0;
+
+					Ui.Type(g, "textZsoil", "");
+					Ui.Message("OK", seen);
+					Ui.Click(g, "buttonOK");
+					Assert.Equal(DialogResult.None, g.DialogResult);
+					Ui.Type(g, "textZsoil", "4");
+					Ui.Click(g, "buttonOK");
+				});
+				Ui.Click(main, "menu3DGrid");
+				Assert.Equal(2, firstUnit);
+				Assert.Equal(new[] { "VERSAT-P3D WARNING: Input number Error", "VERSAT-P3D WARNING: ERROR IN Grid INFORMATION",
+					"VERSAT-P3D WARNING: Input number Error" }, seen);
+				Assert.Equal(4.0, Ui.Get<double[]>(main, "gridz")[2], 9);
+				Assert.Equal(4.0, Ui.Get<double>(main, "zsoil"), 9);
 			});
 		}
 

@@ -39,10 +39,11 @@ namespace versat_p3d.Tests
 		}
 
 		/// <summary>A saved model with two piles and an edited pile material, loaded into a new window.</summary>
-		static void SaveAndLoad(System.Action<versat_p3d_2010.versat_p3d, versat_p3d_2010.versat_p3d> check, System.Action<frmPiles> piles = null)
+		static void SaveAndLoad(System.Action<versat_p3d_2010.versat_p3d, versat_p3d_2010.versat_p3d> check, System.Action<frmPiles> piles = null, string culture = null)
 		{
 			Ui.Run(() =>
 			{
+				if (culture != null) System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(culture);
 				string path = Model.TempFile(".p3d");
 				var saved = Ui.Main();
 				Model.StandardGrid(saved);
@@ -80,8 +81,25 @@ namespace versat_p3d.Tests
 			{
 				foreach (System.Data.DataRow row in p.table.Rows)
 					if ((string)row[3] == "Y") rows.Add(row[0] + ":" + row[4] + ":" + row[5]);
-			});
+			}, "de-DE");  // the file keeps '.' decimals where the regional settings write ','
 			Assert.Equal(new[] { "188:6:1", "213:10:1" }, rows);
+		}
+
+		[Fact]
+		public void LoadDataWarnsOfAMalformedFileAndClosesIt()
+		{
+			Ui.Run(() =>
+			{
+				string path = Model.TempFile(".p3d");
+				File.WriteAllText(path, "title\n1,x\n");
+				var main = Ui.Main();
+				var seen = new List<string>();
+				Ui.Message("OK", seen);
+				Ui.FileOk(main, "openFileP3d", path);
+				Assert.Contains("Invalid value input", seen[0]);
+				using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+				File.Delete(path);
+			});
 		}
 
 		[Fact]
