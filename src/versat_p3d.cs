@@ -1658,9 +1658,9 @@ namespace versat_p3d_2010
 					txtxy[i,3]=double.Parse(tmp3[2]);
 					txt[i]= tmp3[3];
 				}
-				show_graphics();
-				fr2.Close();	}
-			catch{ fr2.Close(); MessageBox.Show("Invalid value input, or function not supported!");}
+				show_graphics();	}
+			catch{ MessageBox.Show("Invalid value input, or function not supported!");}
+			fr2.Close();
 			System.Threading.Thread.CurrentThread.CurrentCulture=culture;
 		}
 		private void show_graphics()
