@@ -1223,10 +1223,10 @@ namespace versat_p3d_2010
 				tmp1=lineh.Split(cha,2);
 				shear0 =double.Parse(tmp1[0]);mom0 =double.Parse(tmp1[1]);	}
 			//--------------3d pile data
-			for(i1=1; i1<= 99; i1++)		{igridx[i1]=0;}
-			for(i1=1; i1<= 199; i1++)		{igridy[i1]=0;}
-			for(i1=1; i1<= 19999; i1++)		{igridp[i1]=0;}
-			for(i1=1; i1<= 9999; i1++)	{p_mxyz[i1,0]=0;p_mxyz[i1,1]=0;p_mxyz[i1,2]=0;}
+			for(i1=1; i1<maxdx; i1++)		{igridx[i1]=0;}
+			for(i1=1; i1<maxdy; i1++)		{igridy[i1]=0;}
+			for(i1=1; i1<maxdp; i1++)		{igridp[i1]=0;}
+			for(i1=1; i1<maxndp; i1++)	{p_mxyz[i1,0]=0;p_mxyz[i1,1]=0;p_mxyz[i1,2]=0;}
 			index_piletype =int.Parse(sr1.ReadLine());	// ome 15
 			lineh=sr1.ReadLine();	// ome
 			tmp1=lineh.Split(cha,5);
