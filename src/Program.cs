@@ -16,9 +16,9 @@ namespace versat_p3d_2010
             int iop_splash = 0;
             // The splash screen runs its own message loop first. The main window starts only after
             // the splash closes.
-            versat_p3d_2010.frmSplash form4 = new versat_p3d_2010.frmSplash();
-            Application.Run(form4);
-            form4.echo(ref iop_splash);
+            frmSplash splash = new frmSplash();
+            Application.Run(splash);
+            splash.echo(ref iop_splash);
             // The splash reports a choice through echo. Any value other than 1 ends the program
             // without opening the main window.
             if (iop_splash == 1)

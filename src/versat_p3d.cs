@@ -65,7 +65,7 @@ namespace versat_p3d_2010
 		private System.Windows.Forms.MenuItem menuLoadData;
 		private System.Windows.Forms.MenuItem menuSaveData;
 		private System.Windows.Forms.MenuItem menuSaveDrawing;
-		private System.Windows.Forms.MenuItem menuPrintDrawin;
+		private System.Windows.Forms.MenuItem menuPrintDrawing;
 		private System.Windows.Forms.MenuItem menuExit;
 		private System.Windows.Forms.MenuItem menuItem2;
 		private System.Windows.Forms.MenuItem menuSetScale;
@@ -140,7 +140,7 @@ namespace versat_p3d_2010
 			this.menuLoadData = new System.Windows.Forms.MenuItem();
 			this.menuSaveData = new System.Windows.Forms.MenuItem();
 			this.menuSaveDrawing = new System.Windows.Forms.MenuItem();
-			this.menuPrintDrawin = new System.Windows.Forms.MenuItem();
+			this.menuPrintDrawing = new System.Windows.Forms.MenuItem();
 			this.menuExit = new System.Windows.Forms.MenuItem();
 			this.menuItem2 = new System.Windows.Forms.MenuItem();
 			this.menuSetScale = new System.Windows.Forms.MenuItem();
@@ -188,7 +188,7 @@ namespace versat_p3d_2010
 																					  this.menuLoadData,
 																					  this.menuSaveData,
 																					  this.menuSaveDrawing,
-																					  this.menuPrintDrawin,
+																					  this.menuPrintDrawing,
 																					  this.menuExit});
 			this.menuItem1.Text = "FILE";
 			// 
@@ -216,11 +216,11 @@ namespace versat_p3d_2010
 			this.menuSaveDrawing.Text = "SAVE AN IMAGE";
 			this.menuSaveDrawing.Click += new System.EventHandler(this.menuSaveDrawing_Click);
 			// 
-			// menuPrintDrawin
+			// menuPrintDrawing
 			// 
-			this.menuPrintDrawin.Index = 4;
-			this.menuPrintDrawin.Text = "PRING DRAWING";
-			this.menuPrintDrawin.Click += new System.EventHandler(this.menuPrintDrawin_Click);
+			this.menuPrintDrawing.Index = 4;
+			this.menuPrintDrawing.Text = "PRING DRAWING";
+			this.menuPrintDrawing.Click += new System.EventHandler(this.menuPrintDrawing_Click);
 			// 
 			// menuExit
 			// 
@@ -528,7 +528,7 @@ namespace versat_p3d_2010
 			SolidBrush solidBrushtxt= new SolidBrush(colortxt);
 			Font fonttxt= new Font("Arial",fontsize_txt);
 			Pen PenTxt = new Pen(colortxt,1), PenTemp=new Pen(Color.Blue, 2);
-			Pen PenBlue=new Pen(Color.Red,4);
+			Pen PenRed=new Pen(Color.Red,4);
 			Point cursor=new Point(0,0);
 			double x=0, y=0;
 			string str1=" ";
@@ -538,7 +538,7 @@ namespace versat_p3d_2010
 			GetXY (cursor, ref x, ref y);
 			Rectangle rectangle1=new Rectangle(cursor, new Size((int)winwidth,(int)winheight));
 			Rectangle rectpoint=new Rectangle(cursor, new Size(point_size,point_size));
-			g.DrawArc (PenBlue,rectpoint,0,360);
+			g.DrawArc (PenRed,rectpoint,0,360);
 			// Text mode. Labels are stored in model coordinates so they follow the scale, and the
 			// count is capped at 500.
 			if(drawop1==1)
@@ -609,7 +609,7 @@ namespace versat_p3d_2010
 			saveFileDraw.ShowDialog();	
 		}
 
-		private void menuPrintDrawin_Click(object sender, System.EventArgs e)
+		private void menuPrintDrawing_Click(object sender, System.EventArgs e)
 		{
 			if(printerGraph.ShowDialog()!=DialogResult.OK) return;
 			// The handler is already attached in InitializeComponent, so each call here adds one
@@ -1686,7 +1686,7 @@ namespace versat_p3d_2010
 			double[] grx= new double[9], gry= new double[9];
 			Point cursor=new Point(0,0);
 			Point [] polygon= new Point [17];
-			Pen PenBlue=new Pen(colorf,1), PenRed=new Pen(colorf,2);
+			Pen PenLine=new Pen(colorf,1), PenAxis=new Pen(colorf,2);
 			Pen PenTemp=new Pen(Color.Blue, 2), PenTemp1=new Pen(Color.Red, 2);
 			SolidBrush mysolidBrush, mysolidBrushR, solidBrushf, solidBrushtxt= new 
 				SolidBrush(colortxt);
@@ -1709,16 +1709,16 @@ namespace versat_p3d_2010
 				for (int i1=1;i1 <= 8 ;i1++)
 				{	SetPoint(ref polygon[i1],grx[i1],gry[i1]); }
 				//Bottom of soil
-				gw1.DrawLine (PenBlue,polygon[1],polygon[2]);
-				gw1.DrawLine (PenBlue,polygon[2],polygon[3]);
-				gw1.DrawLine (PenBlue,polygon[3],polygon[4]);
-				gw1.DrawLine (PenBlue,polygon[4],polygon[1]);
+				gw1.DrawLine (PenLine,polygon[1],polygon[2]);
+				gw1.DrawLine (PenLine,polygon[2],polygon[3]);
+				gw1.DrawLine (PenLine,polygon[3],polygon[4]);
+				gw1.DrawLine (PenLine,polygon[4],polygon[1]);
 				//sides connection
-				gw1.DrawLine (PenBlue,polygon[1],polygon[5]);
-				gw1.DrawLine (PenBlue,polygon[5],polygon[8]);
-				gw1.DrawLine (PenBlue,polygon[8],polygon[4]);
-				gw1.DrawLine (PenBlue,polygon[8],polygon[7]);
-				gw1.DrawLine (PenBlue,polygon[7],polygon[3]);
+				gw1.DrawLine (PenLine,polygon[1],polygon[5]);
+				gw1.DrawLine (PenLine,polygon[5],polygon[8]);
+				gw1.DrawLine (PenLine,polygon[8],polygon[4]);
+				gw1.DrawLine (PenLine,polygon[8],polygon[7]);
+				gw1.DrawLine (PenLine,polygon[7],polygon[3]);
 			}
 			if(pltmat==1)
 			{	for (int in1=2;in1<=nz1;in1++)
@@ -1744,13 +1744,13 @@ namespace versat_p3d_2010
 				{	grx[1]=x3;gry[1]=gridz[i];grx[2]=x3+gridy[ny0];gry[2]=gridz[i];
 					SetPoint (ref polygon[1], grx[1], gry[1]);
 					SetPoint (ref polygon[2], grx[2], gry[2]);
-					gw1.DrawLine (PenBlue,polygon[1],polygon[2]);
+					gw1.DrawLine (PenLine,polygon[1],polygon[2]);
 				}
 				for (int i =1; i <= ny0 ; i++)
 				{	grx[1]=x3+gridy[i];gry[1]=gridz[1];grx[2]=x3+gridy[i];gry[2]=gridz[nz1];
 					SetPoint (ref polygon[1], grx[1], gry[1]);
 					SetPoint (ref polygon[2], grx[2], gry[2]);
-					gw1.DrawLine (PenBlue,polygon[1],polygon[2]);
+					gw1.DrawLine (PenLine,polygon[1],polygon[2]);
 				}}
 
 			if(pltposition==1)
@@ -1812,8 +1812,8 @@ namespace versat_p3d_2010
 						x1=p_mxyz[j1,2]+x2;y1=gridz[nz1]+y2;
 						SetPoint (ref cursor, x1,y1);
 						Rectangle rectpoint=new Rectangle(cursor, new Size(point_size,point_size));
-						Pen pen986= new Pen(color_mat[(int)p_mxyz[j1,0]], 2F);
-						gw1.DrawArc (pen986,rectpoint,0,360);
+						Pen penPile= new Pen(color_mat[(int)p_mxyz[j1,0]], 2F);
+						gw1.DrawArc (penPile,rectpoint,0,360);
 					}
 				}} //pile position
 			if(pltpilewg==1)
@@ -1825,8 +1825,8 @@ namespace versat_p3d_2010
 					grx[2]=p_mxyz[j1,2]+x2;gry[2]=gridz[nz0]+y2;
 					SetPoint (ref polygon[1], grx[1], gry[1]);
 					SetPoint (ref polygon[2], grx[2], gry[2]);
-					Pen pen986= new Pen(color_mat[(int)p_mxyz[j1,0]], 3F);
-					gw1.DrawLine (pen986,polygon[1],polygon[2]);
+					Pen penPile= new Pen(color_mat[(int)p_mxyz[j1,0]], 3F);
+					gw1.DrawLine (penPile,polygon[1],polygon[2]);
 				}
 			}
 			if(pltcap==1 && nopile > 0)
@@ -1882,8 +1882,8 @@ namespace versat_p3d_2010
 				SetPoint (ref polygon[2], grx[2], gry[2]);
 				gw1.DrawLine (new Pen(color_mat[5], 2F),polygon[1],polygon[2]);
 				SetPoint(ref polygon[3], grx[3], gry[3]);
-				Rectangle re3dd=new Rectangle(polygon[3],new Size((int)winwidth,(int)winheight));
-				gw1.DrawString("X-Symmetric Line",fonttxt,solidBrushtxt,re3dd);
+				Rectangle reXsym=new Rectangle(polygon[3],new Size((int)winwidth,(int)winheight));
+				gw1.DrawString("X-Symmetric Line",fonttxt,solidBrushtxt,reXsym);
 				//---------------------------------------
 				if(isym==0)
 				{	grx[1]=ysym;gry[1]=gridz[nz1];
@@ -1897,8 +1897,8 @@ namespace versat_p3d_2010
 				SetPoint (ref polygon[2], grx[2], gry[2]);
 				gw1.DrawLine (new Pen(color_mat[5], 2F),polygon[1],polygon[2]);
 				SetPoint(ref polygon[3], grx[3], gry[3]);
-				Rectangle re33dd=new Rectangle(polygon[3],new Size((int)winwidth,(int)winheight));
-				gw1.DrawString("Y-Symmetric Line",fonttxt,solidBrushtxt,re33dd);
+				Rectangle reYsym=new Rectangle(polygon[3],new Size((int)winwidth,(int)winheight));
+				gw1.DrawString("Y-Symmetric Line",fonttxt,solidBrushtxt,reYsym);
 			}
 			if(pltaxis==1)
 			{	x1 = 0;y1=0;
@@ -1910,7 +1910,7 @@ namespace versat_p3d_2010
 				grx[1]=x3;gry[1]=y2;grx[2]=x3 +x4;gry[2]=y2;
 				SetPoint (ref polygon[1], grx[1], gry[1]);
 				SetPoint (ref polygon[2], grx[2], gry[2]);
-				gw1.DrawLine (PenRed,polygon[1],polygon[2]);
+				gw1.DrawLine (PenAxis,polygon[1],polygon[2]);
 				re1=new Rectangle(polygon[2],new Size((int)winwidth,(int)winheight));
 				gw1.DrawString(" long. hori. ( axis - y ) ",fonttxt,solidBrushtxt,re1);
 				grx[3]=x3;gry[3]=y2+.5*y3;
@@ -1921,7 +1921,7 @@ namespace versat_p3d_2010
 				grx[1]=x2;gry[1]=x6;grx[2]=x2;gry[2]=x6+y3;
 				SetPoint (ref polygon[1], grx[1], gry[1]);
 				SetPoint (ref polygon[2], grx[2], gry[2]);
-				gw1.DrawLine (PenRed,polygon[1],polygon[2]);
+				gw1.DrawLine (PenAxis,polygon[1],polygon[2]);
 				re1=new Rectangle(polygon[2],new Size((int)winwidth,(int)winheight));
 				gw1.DrawString(" vertical ( axis - z ) ",fonttxt,solidBrushtxt,re1);
 				grx[3]=x2;gry[3]=x6+.5*y3;
@@ -1934,7 +1934,7 @@ namespace versat_p3d_2010
 				grx[1]=gridy[1];gry[1]=gridz[1];grx[2]=x2;gry[2]=y2;
 				SetPoint (ref polygon[1], grx[1], gry[1]);
 				SetPoint (ref polygon[2], grx[2], gry[2]);
-				gw1.DrawLine (PenRed,polygon[1],polygon[2]);
+				gw1.DrawLine (PenAxis,polygon[1],polygon[2]);
 				re1=new Rectangle(polygon[2],new Size((int)winwidth,(int)winheight));
 				gw1.DrawString(" tran. hori. (axis x) ",fonttxt,solidBrushtxt,re1);
 				grx[3]=gridy[1];gry[3]=gridz[1]+.25*y2;
@@ -1950,7 +1950,7 @@ namespace versat_p3d_2010
 					grx[2]=gridy[ny0]+x2;gry[2]=gridz[nz1]+y2;
 					SetPoint (ref polygon[1], grx[1], gry[1]);
 					SetPoint (ref polygon[2], grx[2], gry[2]);
-					gw1.DrawLine (PenBlue,polygon[1],polygon[2]);
+					gw1.DrawLine (PenLine,polygon[1],polygon[2]);
 				}
 				for (int j1 =1 ; j1 <= ny0; j1++)
 				{	x2=gridx[nx0]*Math.Cos(theta);y2=x2*Math.Tan(theta);
@@ -1958,7 +1958,7 @@ namespace versat_p3d_2010
 					grx[2]=gridy[j1]+x2;gry[2]=gridz[nz1]+y2;
 					SetPoint (ref polygon[1], grx[1], gry[1]);
 					SetPoint (ref polygon[2], grx[2], gry[2]);
-					gw1.DrawLine (PenBlue,polygon[1],polygon[2]);
+					gw1.DrawLine (PenLine,polygon[1],polygon[2]);
 				}}
 			if(pltxoz == 1)
 			{	for (int j1 =1 ; j1 <= nx0; j1++)
@@ -1968,7 +1968,7 @@ namespace versat_p3d_2010
 					grx[2]=gridy[ny0]+x2;gry[2]=gridz[nz1]+y2;
 					SetPoint (ref polygon[1], grx[1], gry[1]);
 					SetPoint (ref polygon[2], grx[2], gry[2]);
-					gw1.DrawLine (PenBlue,polygon[1],polygon[2]);
+					gw1.DrawLine (PenLine,polygon[1],polygon[2]);
 				}
 				for (int j1 =1 ; j1 <= nz1; j1++)
 				{	x2=gridx[nx0]*Math.Cos(theta);y2=x2*Math.Tan(theta);
@@ -1976,7 +1976,7 @@ namespace versat_p3d_2010
 					grx[2]=gridy[ny0]+x2;gry[2]=gridz[j1]+y2;
 					SetPoint (ref polygon[1], grx[1], gry[1]);
 					SetPoint (ref polygon[2], grx[2], gry[2]);
-					gw1.DrawLine (PenBlue,polygon[1],polygon[2]);
+					gw1.DrawLine (PenLine,polygon[1],polygon[2]);
 				}}
 			//text----------------------------------------
 			for (int i1 =1 ; i1 <= txtno; i1++)

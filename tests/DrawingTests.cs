@@ -188,13 +188,13 @@ namespace versat_p3d.Tests
 				int pages = 0;
 				((System.Drawing.Printing.PrintDocument)Ui.Get(cancelled, "printGraph")).PrintPage += (s, e) => pages++;
 				Ui.When(Ui.CommonDialog, f => Ui.Press(f, "Cancel"));
-				Ui.Click(cancelled, "menuPrintDrawin");
+				Ui.Click(cancelled, "menuPrintDrawing");
 				Assert.Equal(0, pages);
 
 				var main = Ui.Main();
 				Model.StandardGrid(main);
 				Ui.When(Ui.CommonDialog, f => Ui.Press(f, "OK"));
-				Ui.Click(main, "menuPrintDrawin");
+				Ui.Click(main, "menuPrintDrawing");
 			});
 			for (int i = 0; i < 60 && (!Directory.Exists(folder) || Directory.GetFiles(folder).Length == before); i++) Thread.Sleep(500);
 			Assert.True(Directory.GetFiles(folder).Length > before);
