@@ -527,11 +527,9 @@ namespace versat_p3d_2010
 			Graphics g=this.CreateGraphics();
 			SolidBrush solidBrushtxt= new SolidBrush(colortxt);
 			Font fonttxt= new Font("Arial",fontsize_txt);
-			Pen PenTxt = new Pen(colortxt,1), PenTemp=new Pen(Color.Blue, 2);
 			Pen PenRed=new Pen(Color.Red,4);
 			Point cursor=new Point(0,0);
 			double x=0, y=0;
-			string str1=" ";
 			snap_x_limit=Math.Abs(win_xmax-win_xmin)/200;
 			snap_y_limit=Math.Abs(win_ymax-win_ymin)/100;
 			cursor.X = e.X; cursor.Y = e.Y;
@@ -543,9 +541,8 @@ namespace versat_p3d_2010
 			// count is capped at 500.
 			if(drawop1==1)
 			{	txtno=txtno+1;if(txtno>500) {txtno=500; return;}
-				str1="TYPE TEXT HERE";
 				txtxy[txtno,1]=x;txtxy[txtno,2]=y; txtxy[txtno,3]= fontsize_txt;
-				frmTextInp dlg1 = new frmTextInp(str1);
+				frmTextInp dlg1 = new frmTextInp("TYPE TEXT HERE");
 				if(dlg1.ShowDialog(this)==DialogResult.OK)
 				{	txt[txtno]=dlg1.txtin;	}
 				g.DrawString (txt[txtno],fonttxt,solidBrushtxt,rectangle1);
@@ -565,7 +562,7 @@ namespace versat_p3d_2010
 
 		private void versat_p3d_Resize(object sender, System.EventArgs e)
 		{
-			if(WindowState.ToString()!="Minimized")
+			if(WindowState!=FormWindowState.Minimized)
 			{winwidth = this.Width;   winheight= this.Height;}
 			lblxy.Width = (int)winwidth;lblxy.Height = (int)winheight/40;
 		}
@@ -864,11 +861,8 @@ namespace versat_p3d_2010
 			int i = toolBar1.Buttons.IndexOf(e.Button); // Find the index of the button that was clicked
 			switch(i)
 			{
-				case 0 : frm3Ddata dlgx;
-					dlgx= new frm3Ddata(node3d,ne3d,ico,ndtype,xyz_node);
-					if(dlgx.ShowDialog (this)==DialogResult.OK)
-					{}
-					else break;
+				case 0 : frm3Ddata dlgx= new frm3Ddata(node3d,ne3d,ico,ndtype,xyz_node);
+					dlgx.ShowDialog (this);
 					break;
 				case 1 : drawop1=0;
 					break;
@@ -982,8 +976,8 @@ namespace versat_p3d_2010
 			// file is left incomplete.
 			if(node3d > maxnodes)	{
 				fw6.WriteLine("{0}", " too many nodes in the 3D model! QUIT!!!");
+				return;
 			}
-			if(node3d > maxnodes)	{return;}		
 
 
 			//B- ASSEMBLE ICONP ARRAY
@@ -1124,11 +1118,10 @@ namespace versat_p3d_2010
 		/// </summary>
 		private void openFileP3d_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
 		{	int i1;
-			char [] cha={',',','};
-			title=openFileP3d.FileName;	// ome, 1.0
+			char [] cha={','};
 			// OpenOrCreate creates an empty file if the name does not exist, and ReadLine then
 			// returns null.
-			FileStream fs = new FileStream (title,FileMode.OpenOrCreate);
+			FileStream fs = new FileStream (openFileP3d.FileName,FileMode.OpenOrCreate);
 			StreamReader sr1 = new StreamReader (fs);
 			// The file keeps '.' decimals whatever the regional settings, as saveFileP3d_FileOk writes it.
 			CultureInfo culture=System.Threading.Thread.CurrentThread.CurrentCulture;
@@ -1422,7 +1415,7 @@ namespace versat_p3d_2010
 			CultureInfo culture=System.Threading.Thread.CurrentThread.CurrentCulture;
 			System.Threading.Thread.CurrentThread.CurrentCulture=CultureInfo.InvariantCulture;
 			pilearr();	//set ------------ node3d, ne3d
-			int i1,ii;
+			int i1;
 			fw6.WriteLine("{0}",title);
 			fw6.WriteLine("{0},{1}",imode,kimp);
 			fw6.WriteLine("{0},{1}",ichang,irock);
@@ -1554,12 +1547,12 @@ namespace versat_p3d_2010
 						Math.Sin(3.14*a_code4/1800)+a_code4/10);
 					fw6.WriteLine("{0},{1},{2},{3},{4}", npoint, dtime,fampl,n_code4,
 						num_perline);
-					ii=num_perline;	string strr;
+					string strr;
 					// This writes a Fortran-style format line with one G30.0 field per column, for
 					// the record to be appended by hand.
-					strr = "(" +ii.ToString()+"G30.0)";
+					strr = "(" +num_perline.ToString()+"G30.0)";
 					fw6.WriteLine("{0}", strr);
-					strr= "Append earthquake record here: Values must be seperated by comma, ; No. of Columns=" +ii.ToString();
+					strr= "Append earthquake record here: Values must be seperated by comma, ; No. of Columns=" +num_perline.ToString();
 					fw6.WriteLine("{0}", strr);
 				}
 			}//if imode==2
@@ -1599,14 +1592,11 @@ namespace versat_p3d_2010
 		/// </summary>
 		private void printGraph_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
 		{
-			Graphics g1;
-			Rectangle re1 = e.MarginBounds ;
-			winwidth = re1.Width;
+			winwidth = e.MarginBounds.Width;
 			winheight = e.MarginBounds.Height;
 			point_size=(int)(winwidth/300);
 			e.PageSettings.Color =true;
-			g1=e.Graphics ;
-			draw_graphics(g1);
+			draw_graphics(e.Graphics);
 		}
 
 		private void saveFileSetting_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
@@ -1631,7 +1621,7 @@ namespace versat_p3d_2010
 
 		private void openFileSetting_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			char [] cha={',',','};
+			char [] cha={','};
 			string linehh,strx;
 			strx =openFileSetting.FileName;
 			FileStream fs2 = new FileStream (strx,FileMode.OpenOrCreate,FileAccess.Read);
@@ -1676,21 +1666,18 @@ namespace versat_p3d_2010
 			else
 			{	colorb = Color.Black; colorf= Color.Red;colortxt= Color.Red;}
 			this.BackColor = colorb;this.ForeColor = colorf;
-			Graphics gw1 = e.Graphics;
-			this.draw_graphics(gw1);
+			this.draw_graphics(e.Graphics);
 		}
 
 		private void draw_graphics(Graphics gw1)
-		{	int j=0;	// used to define color of points
+		{	int j=0;	// number of polygon points
 			double x1=0, y1=0, x2=0, y2=0; 
 			double[] grx= new double[9], gry= new double[9];
 			Point cursor=new Point(0,0);
 			Point [] polygon= new Point [17];
 			Pen PenLine=new Pen(colorf,1), PenAxis=new Pen(colorf,2);
-			Pen PenTemp=new Pen(Color.Blue, 2), PenTemp1=new Pen(Color.Red, 2);
 			SolidBrush mysolidBrush, mysolidBrushR, solidBrushf, solidBrushtxt= new 
 				SolidBrush(colortxt);
-			SolidBrush solidBrushr= new SolidBrush(Color.Red);
 			Font fontnumber= new Font("Arial",fontsize_number);
 			Font fonttxt= new Font("Arial",fontsize_txt);
 			Rectangle re1=new Rectangle(0,0,(int)winwidth,(int)winheight);
@@ -1901,8 +1888,7 @@ namespace versat_p3d_2010
 				gw1.DrawString("Y-Symmetric Line",fonttxt,solidBrushtxt,reYsym);
 			}
 			if(pltaxis==1)
-			{	x1 = 0;y1=0;
-				double y3=(win_ymax-win_ymin)/20;
+			{	double y3=(win_ymax-win_ymin)/20;
 				double x4 =(win_xmax-win_xmin)/20;
 				double x5=(win_xmax-win_xmin)/200;
 				double x3= gridy[ny0]+gridx[nx0]*Math.Cos(theta);
