@@ -10,7 +10,7 @@ using Xunit;
 
 namespace versat_p3d.Tests
 {
-	/// <summary>Jobs 11 to 16: the drawing, its labels, settings, image, print, and help.</summary>
+	/// <summary>The drawing, its labels, settings, image, print, and help.</summary>
 	public class DrawingTests
 	{
 		static void Toolbar(versat_p3d_2010.versat_p3d main, int button)

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace versat_p3d.Tests
 {
-	/// <summary>Jobs 2 and 3: the 3D grid with its first pile, and the pile layout method.</summary>
+	/// <summary>The 3D grid with its first pile, and the pile layout method.</summary>
 	public class GridTests
 	{
 		[Fact]

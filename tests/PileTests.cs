@@ -3,7 +3,7 @@ using Xunit;
 
 namespace versat_p3d.Tests
 {
-	/// <summary>Job 4: piles on grid points (types 1 and 3) and on plan cells (type 2).</summary>
+	/// <summary>Piles on grid points (types 1 and 3) and on plan cells (type 2).</summary>
 	public class PileTests
 	{
 		[Fact]

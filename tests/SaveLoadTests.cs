@@ -6,7 +6,7 @@ using Xunit;
 
 namespace versat_p3d.Tests
 {
-	/// <summary>Jobs 8, 9 and 10: the licence check on saving, loading a saved file, and its listings.</summary>
+	/// <summary>The licence check on saving, loading a saved file, and its listings.</summary>
 	public class SaveLoadTests
 	{
 		[Fact]

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace versat_p3d.Tests
 {
-	/// <summary>Jobs 1 and 17: the start through the splash, leaving, and the status line.</summary>
+	/// <summary>The start through the splash, leaving, and the status line.</summary>
 	public class StartTests
 	{
 		static void RunMain()
